@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SocailManager : MonoBehaviour {
+    public GameObject
+    SoundOnBtn,
+    SoundOffBtn;
+    // Use this for initialization
+    void Start() {
+        UIData._Instance.ShowAd();
+        // The value 1 is written just before it is read, so audio always starts at full volume
+        // here.
+        PlayerPrefs.SetInt("SoundControll", 1);
+        if (PlayerPrefs.GetInt("SoundControll") == 0) {
+            AudioListener.volume = 0f;
+        } else {
+            AudioListener.volume = 1f;
+        }
+
+        // Makes sure the cash key exists before any scene reads it.
+        if (PlayerPrefs.HasKey("playerCash")) {
+
+        } else {
+            PlayerPrefs.SetInt("playerCash", 0);
+        }
+
+        Time.timeScale = 1.0f;
+    }
+
+    // Update is called once per frame
+    void Update() {
+
+    }
+
+    public void SoundOn() {
+        SoundOnBtn.SetActive(false);
+        SoundOffBtn.SetActive(true);
+        PlayerPrefs.SetInt("SoundControll", 1);
+        AudioListener.volume = 1f;
+    }
+
+    public void SoundOff() {
+        SoundOffBtn.SetActive(false);
+        SoundOnBtn.SetActive(true);
+        PlayerPrefs.SetInt("SoundControll", 0);
+        AudioListener.volume = 0f;
+    }
+
+    public void openThisLink(string link) {
+        Application.OpenURL(link);
+    }
+
+    public void gotoLevel(string levelName) {
+        UIData._Instance.ShowAd();
+        Application.LoadLevel(levelName);
+    }
+
+    public void getUserName() {
+        string userName = string.Empty;
+        PlayerPrefs.SetString("playerName", userName);
+    }
+
+
+
+    public void quitGame() {
+        Application.Quit();
+    }
+
+}
