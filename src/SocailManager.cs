@@ -8,10 +8,8 @@ public class SocailManager : MonoBehaviour {
     // Use this for initialization
     void Start() {
         UIData._Instance.ShowAd();
-        // The value 1 is written just before it is read, so audio always starts at full volume
-        // here.
-        PlayerPrefs.SetInt("SoundControll", 1);
-        if (PlayerPrefs.GetInt("SoundControll") == 0) {
+        // The saved setting is read, with sound on when none is saved yet.
+        if (PlayerPrefs.GetInt("SoundControll", 1) == 0) {
             AudioListener.volume = 0f;
         } else {
             AudioListener.volume = 1f;

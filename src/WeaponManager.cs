@@ -29,6 +29,7 @@ public class WeaponManager : MonoBehaviour
     public void WeaponSelection()
     {
         UIData._Instance.ShowAd(); // ad show
+        WeapomSwitchManager.SELECTED_WEAPON = index;
          Application.LoadLevel(levelName);
     }
 
