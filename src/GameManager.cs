@@ -140,6 +140,7 @@ public class GameManager : MonoBehaviour {
     }
 
     public void playLevelCompleteSounds() {
+        mAudioSource.PlayOneShot(levelCompleteSound);
     }
 
     void showOnStars(int number) {
