@@ -40,7 +40,7 @@ public class LibraryTests {
         Set(sway, "Magnitude", new Vector2(2, 1));
         Set(sway, "LerpSpeed", 1f);
         sway.CalculateSway(new Vector2(0.5f, -1), 1);
-        Assert.Equal(Vector2.zero, sway.Value);
+        Assert.Equal(new Vector2(), sway.Value);
 
         Set(sway, "Enabled", true);
         Sway clone = sway.GetClone();
@@ -48,7 +48,7 @@ public class LibraryTests {
         Assert.Equal(new Vector2(0.5f, -0.5f), sway.Value);
         sway.CalculateSway(new Vector2(0.5f, -1), 2);
         Assert.Equal(new Vector2(1, -1), sway.Value);
-        Assert.Equal(Vector2.zero, clone.Value);
+        Assert.Equal(new Vector2(), clone.Value);
     }
 
     [Fact]
@@ -59,7 +59,7 @@ public class LibraryTests {
         Assert.Equal(50, map.getMapRadius());
         map.InnerMapRect.sizeDelta = new Vector2(60, 300);
         Assert.Equal(30, map.getMapRadius());
-        map.InnerMapRect.pivot = Vector2.zero;
+        map.InnerMapRect.pivot = new Vector2();
         Assert.Equal(0, map.getMapRadius());
     }
 

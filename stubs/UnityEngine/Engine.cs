@@ -9,7 +9,6 @@ namespace UnityEngine {
         public static float timeScale = 1f;
         /// <summary>The frame's real length times timeScale.</summary>
         public static float deltaTime { get; internal set; }
-        public static float time => (float)EngineHost.gameTime;
     }
 
     public class AsyncOperation {

@@ -6,7 +6,6 @@ namespace UnityEngine {
     public struct Vector2 {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 zero => new Vector2(0, 0);
 
         public void Scale(Vector2 scale) { x *= scale.x; y *= scale.y; }
 
@@ -78,8 +77,6 @@ namespace UnityEngine {
             double d = Math.Round(radians * Mathf.Rad2Deg, 3) % 360;
             return (float)(d < 0 ? d + 360 : d);
         }
-
-        public override string ToString() => eulerAngles.ToString();
     }
 
     /// <summary>A rotation and a translation, which is all that the game's matrices carry.</summary>

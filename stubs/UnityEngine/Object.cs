@@ -52,7 +52,6 @@ namespace UnityEngine {
         bool active = true;
         public string tag = "Untagged";
         public Transform transform { get; private set; }
-        public GameObject gameObject => this;
 
         public GameObject(string name = "New Game Object", params Type[] components) {
             this.name = name;
