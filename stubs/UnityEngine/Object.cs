@@ -38,10 +38,10 @@ namespace UnityEngine {
         }
 
         public static T FindObjectOfType<T>() where T : Object {
-            foreach (GameObject go in EngineHost.objects.ToList())
+            foreach (GameObject go in EngineHost.objects)
                 if (go.activeInHierarchy)
                     foreach (Component c in go.components)
-                        if (c is T t && !c.destroyed) return t;
+                        if (c is T t) return t;
             return null;
         }
     }
