@@ -37,7 +37,7 @@ public class LevelTests {
     [Fact]
     public void ChosenVehicleAndWeaponFromTheMenusReachLevelFour() {
         using Game game = new Game("startMenu");
-        game.Do("wait 0.02", "click SocailManager gotoLevel shop", "click SelectionManager vehiclesSelection 3");
+        game.Do("click SocailManager gotoLevel shop", "click SelectionManager vehiclesSelection 3");
         for (int i = 0; i < 5; i++) game.Do("click WeaponManager moveRight");
         game.Do("click WeaponManager WeaponSelection", "click LevelLockManager startLevel 3", "wait 0.3");
         Assert.Equal(new[] { "Shotgun" }, Weapons.Where(w => Game.Find(w) != null));
@@ -67,7 +67,7 @@ public class LevelTests {
     [Fact]
     public void ControlButtonsSwitchPanelsAndSteeringSettings() {
         using Game game = Level(2);
-        game.Do("wait 0.02", "click TruckSwitchManager toggleControls");
+        game.Do("click TruckSwitchManager toggleControls");
         Assert.True(!Game.Shown("SteeringPanel") && Game.Shown("ButtonsPanel"));
         game.Do("click TruckSwitchManager toggleControls");
         Assert.True(Game.Shown("SteeringPanel") && !Game.Shown("ButtonsPanel"));
@@ -205,7 +205,7 @@ public class LevelTests {
     [Fact]
     public void LevelOneAttackPlaysItsVideosThenShowsTheSharksAndNextDestination() {
         using Game game = Level(0);
-        game.Do("wait 0.5", "click GameManager readForGame", "enter AttackZone Shot1", "wait 3");
+        game.Do("click GameManager readForGame", "enter AttackZone Shot1", "wait 3");
         Assert.True(Game.Shown("Player") && !Game.Shown("AttackVideo1"));
         game.Do("place Player 30 0 40", "enter AttackZone Player", "wait 2.02");
         Assert.True(Game.Shown("Dummy") && Game.Shown("AttackVideo1") && !Game.Shown("Player") && !Game.Shown("RccCamera"));

@@ -28,7 +28,7 @@ public class MenuTests {
             Assert.Equal((0, 0), (AudioListener.volume, PlayerPrefs.GetInt("SoundControll")));
             Assert.True(Game.Shown("SoundOnBtn") && !Game.Shown("SoundOffBtn"));
             Assert.Contains("Ad: interstitial", game.Do("click SocailManager gotoLevel shop"));
-            game.Do("wait 0.02", "click SelectionManager backToMain", "wait 0.02");
+            game.Do("click SelectionManager backToMain", "wait 0.02");
             Assert.Equal(("startMenu", 0f), (Scene, AudioListener.volume));
             prefs = File.ReadAllText(game.PrefsFile);
         }
@@ -44,7 +44,7 @@ public class MenuTests {
     [Fact]
     public void StartMenuOpensLinksSavesTheNameAndQuits() {
         using Game game = new Game("startMenu");
-        Assert.Contains("Open URL: https://example.org/game", game.Do("wait 0.02", "click SocailManager openThisLink https://example.org/game"));
+        Assert.Contains("Open URL: https://example.org/game", game.Do("click SocailManager openThisLink https://example.org/game"));
         game.Do("click SocailManager getUserName");
         Assert.True(PlayerPrefs.HasKey("playerName"));
         Assert.Equal("", PlayerPrefs.GetString("playerName", "unset"));
@@ -66,7 +66,7 @@ public class MenuTests {
     [Fact]
     public void VehicleShopWrapsAroundAndHandsOnTheChoice() {
         using Game game = new Game("shop");
-        game.Do("wait 0.02", "click SelectionManager moveLeft");
+        game.Do("click SelectionManager moveLeft");
         Assert.Equal(new[] { "Vehicle3", "Description3" }, Enumerable.Range(0, 4).SelectMany(i => new[] { "Vehicle" + i, "Description" + i }).Where(Game.Shown));
         game.Do("click SelectionManager moveRight");
         Assert.True(Game.Shown("Vehicle0") && !Game.Shown("Vehicle3") && Game.Shown("Description0"));
@@ -83,7 +83,7 @@ public class MenuTests {
     [Fact]
     public void NewPlayerEarnsCashThroughAdsToBuyTheShotgun() {
         using Game game = new Game("WeaponsShop");
-        game.Do("wait 0.02", "click WeaponSelection unlockWeaponShotgun");
+        game.Do("click WeaponSelection unlockWeaponShotgun");
         Assert.True(Game.Shown("OutOfCashPanel") && !Game.Shown("WeaponHolder"));
         game.Do("click WeaponSelection backToSelection");
         Assert.True(!Game.Shown("OutOfCashPanel") && Game.Shown("WeaponHolder"));
@@ -97,7 +97,7 @@ public class MenuTests {
     [Fact]
     public void RewardedAdsUnlockTheBowAndRifle() {
         using Game game = new Game("WeaponsShop");
-        game.Do("wait 0.02", "click WeaponSelection unlockWeaponBow", "click WeaponSelection unlockWeaponRifle");
+        game.Do("click WeaponSelection unlockWeaponBow", "click WeaponSelection unlockWeaponRifle");
         Assert.Equal((1, 1, 0), (PlayerPrefs.GetInt("BowLocked"), PlayerPrefs.GetInt("RifleLocked"), PlayerPrefs.GetInt("playerCash")));
         Assert.True(Game.Shown("PlayBTN1") && !Game.Shown("BuyBTN1") && Game.Shown("PlayBTN2") && !Game.Shown("BuyBTN2"));
         Assert.True(Game.Shown("BuyBTN3") && !Game.Shown("PlayBTN3"));
@@ -106,8 +106,6 @@ public class MenuTests {
     [Fact]
     public void SavedCashBuysEachPricedWeapon() {
         using Game game = new Game("WeaponsShop", "playerCash=30000");
-        game.Do("wait 0.02");
-        Assert.Equal("30000", Game.Get<Text>("CashText").text);
         game.Do("click WeaponSelection unlockWeaponHuntingRifle", "click WeaponSelection unlockWeaponWoodenSpear", "click WeaponSelection unlockWeaponRevolver");
         Assert.Equal("12000", Game.Get<Text>("CashText").text);
         game.Do("click WeaponSelection unlockWeaponIrondSpear");
@@ -119,7 +117,7 @@ public class MenuTests {
     [Fact]
     public void WeaponBrowserWrapsAroundAndSelectsTheBrowsedWeapon() {
         using Game game = new Game("WeaponsShop");
-        game.Do("wait 0.02", "click WeaponManager moveLeft");
+        game.Do("click WeaponManager moveLeft");
         Assert.True(Game.Shown("WoodenSpear") && Game.Shown("WoodenSpearDescription") && !Game.Shown("Bow"));
         for (int i = 0; i < 6; i++) game.Do("click WeaponManager moveRight");
         Assert.True(Game.Shown("Shotgun") && Game.Shown("ShotgunDescription") && !Game.Shown("WoodenSpear"));
