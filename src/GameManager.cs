@@ -124,6 +124,7 @@ public class GameManager : MonoBehaviour {
     /// then saved, and the next level is unlocked.
     /// </summary>
     public void levelComplete() {
+        if (isPlayerReached) return;
         UIData._Instance.ShowAd();
         levelCompleteMenu.SetActive(true);
 
@@ -136,6 +137,7 @@ public class GameManager : MonoBehaviour {
         // A scale of 0.2 keeps the scene moving slowly behind the completion menu, and the timer
         // stays at its current value.
         Time.timeScale = 0.2f;
+        TimeManager.isTimerPaused = true;
         
     }
 

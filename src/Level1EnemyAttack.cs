@@ -136,7 +136,7 @@ public class Level1EnemyAttack : MonoBehaviour
         Video3.SetActive(false);
         Video4.SetActive(false);
         Video5.SetActive(true);
-        Video6.SetActive(true);
+        Video6.SetActive(false);
         Invoke("VideoSix", 2f);
     }
     public void VideoSix()

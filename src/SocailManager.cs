@@ -8,11 +8,11 @@ public class SocailManager : MonoBehaviour {
     // Use this for initialization
     void Start() {
         UIData._Instance.ShowAd();
-        // The saved setting is read, with sound on when none is saved yet.
+        // The saved setting is read, with sound on when none is saved yet, and the buttons follow it.
         if (PlayerPrefs.GetInt("SoundControll", 1) == 0) {
-            AudioListener.volume = 0f;
+            SoundOff();
         } else {
-            AudioListener.volume = 1f;
+            SoundOn();
         }
 
         // Makes sure the cash key exists before any scene reads it.

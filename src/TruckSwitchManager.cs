@@ -139,11 +139,11 @@ public class TruckSwitchManager : MonoBehaviour {
     }
     public void useBTNnow() {
         // These two settings choose among RCC's steering modes.
-        RCC_Settings.Instance.useAccelerometerForSteering = true;
+        RCC_Settings.Instance.useAccelerometerForSteering = false;
         RCC_Settings.Instance.useSteeringWheelForSteering = false;
     }
     public void useTiltNow() {
-        RCC_Settings.Instance.useAccelerometerForSteering = false;
+        RCC_Settings.Instance.useAccelerometerForSteering = true;
         RCC_Settings.Instance.useSteeringWheelForSteering = false;
 
     }

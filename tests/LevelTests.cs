@@ -73,9 +73,9 @@ public class LevelTests {
         Assert.True(Game.Shown("SteeringPanel") && !Game.Shown("ButtonsPanel"));
         game.Do("click TruckSwitchManager useStreeingNow");
         Assert.True(!Game.Shown("SteeringPanel") && !Game.Shown("ButtonsPanel") && Game.Shown("TiltPanel"));
-        game.Do("click TruckSwitchManager useBTNnow");
-        Assert.True(RCC_Settings.Instance.useAccelerometerForSteering && !RCC_Settings.Instance.useSteeringWheelForSteering);
         game.Do("click TruckSwitchManager useTiltNow");
+        Assert.True(RCC_Settings.Instance.useAccelerometerForSteering && !RCC_Settings.Instance.useSteeringWheelForSteering);
+        game.Do("click TruckSwitchManager useBTNnow");
         Assert.False(RCC_Settings.Instance.useAccelerometerForSteering || RCC_Settings.Instance.useSteeringWheelForSteering);
     }
 
@@ -128,17 +128,19 @@ public class LevelTests {
     }
 
     [Fact]
-    public void StarsFollowTheTimeLeftAndACollisionCompletesAtOnce() {
+    public void StarsFollowTheTimeLeftAndACollisionCompletesOnceAndStopsTheTimer() {
         using Game game = Level(2);
         game.Do("wait 7.1");
         foreach ((float left, int stars) in new[] { (60.5f, 3), (60f, 2), (20.5f, 2), (20f, 1) }) {
             TimeManager.maxTime = left;
-            game.Do("hit Destination3 Player");
-            Assert.Equal(stars, PlayerPrefs.GetInt("levelThreeStars"));
+            Assert.Equal(stars, Game.Get<TimeManager>("TimeManager").givingStars());
         }
-        Assert.True(Game.Shown("LevelCompleteMenu"));
+        // 20 s left take 100 s at the completion menu's time scale of 0.2.
+        game.Do("hit Destination3 Player", "hit Destination3 Player", "wait 101");
+        Assert.Equal((1, 1000), (PlayerPrefs.GetInt("levelThreeStars"), PlayerPrefs.GetInt("playerCash")));
+        Assert.True(Game.Shown("LevelCompleteMenu") && !Game.Shown("TimesUpMenu"));
         game.Do("click TimeManager updatePlayerCash 500");
-        Assert.Equal(4500, PlayerPrefs.GetInt("playerCash"));
+        Assert.Equal(1500, PlayerPrefs.GetInt("playerCash"));
         game.Do("click GameManager backToMain");
         Assert.Equal("startMenu", SceneManager.GetActiveScene().name);
     }
@@ -211,11 +213,10 @@ public class LevelTests {
         Assert.True(Game.Shown("Dummy") && Game.Shown("AttackVideo1") && !Game.Shown("Player") && !Game.Shown("RccCamera"));
         Assert.Equal(At("Player"), At("Dummy"));
         string[] videos = Enumerable.Range(1, 6).Select(v => "AttackVideo" + v).ToArray();
-        foreach ((double wait, string[] shown) in new[] { (2.0, new[] { "AttackVideo2" }), (7.0, new[] { "AttackVideo3" }), (1.5, new[] { "AttackVideo4" }), (2.0, new[] { "AttackVideo5", "AttackVideo6" }) }) {
+        foreach ((double wait, string[] shown) in new[] { (2.0, new[] { "AttackVideo2" }), (7.0, new[] { "AttackVideo3" }), (1.5, new[] { "AttackVideo4" }), (2.0, new[] { "AttackVideo5" }), (2.0, new[] { "AttackVideo6" }) }) {
             game.Do("wait " + wait);
             Assert.Equal(shown, videos.Where(Game.Shown));
         }
-        game.Do("wait 2");
         Assert.True(Game.Shown("Player") && Game.Shown("RccCamera") && Game.Shown("Destination1") && !Game.Shown("Girl"));
         Assert.Equal(new Vector3(30, 0, 40), At("Destination1"));
         game.Do("wait 7.1", "wait 2");

@@ -34,7 +34,7 @@ public class MenuTests {
         }
         using (Game next = new Game("startMenu", prefs.Split('\n'))) {
             next.Do("wait 0.02");
-            Assert.Equal(0, AudioListener.volume);
+            Assert.Equal((0f, true, false), (AudioListener.volume, Game.Shown("SoundOnBtn"), Game.Shown("SoundOffBtn")));
             next.Do("click SocailManager SoundOn");
             Assert.Equal((1, 1), (AudioListener.volume, PlayerPrefs.GetInt("SoundControll")));
             Assert.True(!Game.Shown("SoundOnBtn") && Game.Shown("SoundOffBtn"));
