@@ -132,7 +132,7 @@ public class GameManager : MonoBehaviour {
         isPlayerReached = true;
         starsRecieved = mTimeManager.givingStars();
         showOnStars(starsRecieved);
-        savingStartToPrefs(PlayerPositionManager.currentLevel);
+        savingStarsToPrefs(PlayerPositionManager.currentLevel);
         unlockLevels(PlayerPositionManager.currentLevel);
         // A scale of 0.2 keeps the scene moving slowly behind the completion menu, and the timer
         // stays at its current value.
@@ -163,7 +163,7 @@ public class GameManager : MonoBehaviour {
     /// Level index 0 to 9 maps to keys from levelOneStars to levelTenStars; any other index saves
     /// nothing. Each completion overwrites the key, so a lower score replaces a higher one.
     /// </summary>
-    void savingStartToPrefs(int number) {
+    void savingStarsToPrefs(int number) {
         switch (number) {
             case 0:
                 PlayerPrefs.SetInt("levelOneStars", starsRecieved);

@@ -35,7 +35,7 @@ public class LevelLockManager : MonoBehaviour {
 
     int
         levelTwo,
-        levelThere,
+        levelThree,
         levelFour,
         levelFive,
         levelSix,
@@ -54,7 +54,7 @@ public class LevelLockManager : MonoBehaviour {
     private void Awake() {
         // GetInt returns 0 for a missing key, so a level never unlocked reads as locked.
         levelTwo = PlayerPrefs.GetInt("levelTwo");
-        levelThere = PlayerPrefs.GetInt("levelThere");
+        levelThree = PlayerPrefs.GetInt("levelThere");
         levelFour = PlayerPrefs.GetInt("levelFour");
         levelFive = PlayerPrefs.GetInt("levelFive");
         levelSix = PlayerPrefs.GetInt("levelSix");
@@ -70,7 +70,7 @@ public class LevelLockManager : MonoBehaviour {
         // Filled in Start because the values are read in Awake; levelLocks[a] belongs to level
         // a+2.
         levelLocks[0] = levelTwo;
-        levelLocks[1] = levelThere;
+        levelLocks[1] = levelThree;
         levelLocks[2] = levelFour;
         levelLocks[3] = levelFive;
         levelLocks[4] = levelSix;

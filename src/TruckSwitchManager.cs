@@ -48,12 +48,11 @@ public class TruckSwitchManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// The parameter is the vehicle index from SELECTED_TRUCK, not a level. Values outside 0 to 3
-    /// change nothing.
+    /// truckIndex comes from SELECTED_TRUCK. Values outside 0 to 3 change nothing.
     /// </summary>
-    public void switchManager(int levelNumber) {
+    public void switchManager(int truckIndex) {
         
-        switch (levelNumber) {
+        switch (truckIndex) {
 
             case 0:
                 nowInP1();

@@ -7,13 +7,13 @@ public class VisitorChasingShark : MonoBehaviour
 	public Animator animator;
 	public SharkCounter sharkCounterManager;
 	public GameObject levelFailedVideo;
-	private Vector3 dirPos;
-	private bool DeatSetter;
+	private Vector3 deathPosition;
+	private bool isDead;
 
 
 	private void Awake()
 	{
-		DeatSetter = false;
+		isDead = false;
 		sharkCounterManager = FindObjectOfType<SharkCounter>();
 	}
 
@@ -24,8 +24,8 @@ public class VisitorChasingShark : MonoBehaviour
 	void Update()
 	{
 		// Once the shark is dead, this pins it each frame where it died.
-		if (DeatSetter == true)
-		  transform.position = dirPos;
+		if (isDead == true)
+		  transform.position = deathPosition;
 
 	}
 
@@ -69,8 +69,8 @@ public class VisitorChasingShark : MonoBehaviour
 		animator.SetBool("isDead", true);
 
 		transform.GetComponent<splineMove>().enabled = false;
-		dirPos = transform.position;
-		DeatSetter = true;
+		deathPosition = transform.position;
+		isDead = true;
 		SharkCounter.Counter ++;
 		sharkCounterManager.CountSharks();
 		// The dead shark stays in the scene for 5 seconds before it is removed.

@@ -35,12 +35,12 @@ public class WeapomSwitchManager : MonoBehaviour
 	/// <summary>
 	///  switch methods // 0 - bow, 1 - hunting_rifle, 2 - iron_spear, 3 - rifle, 4 - revolver, 5 - shot_gun, 6 - wooden_spear
 	/// </summary>
-	/// <param name="levelNumber"></param>
-	public void switchManager(int levelNumber)
+	/// <param name="weaponIndex"></param>
+	public void switchManager(int weaponIndex)
 	{
 		// Order runs from 0 (bow) to 6 (wooden spear). Any other value leaves every weapon as
 		// placed in the scene.
-		switch(levelNumber)
+		switch(weaponIndex)
 		{
 			case 0:
 			UseBow();

@@ -30,7 +30,7 @@ public class WeaponSelection : MonoBehaviour
 	private int ShotgunPrice = 6000;
 	private int HuntingRiflePrice = 8000;
 	private int WoodenSpearPrice = 10000;
-	private int IrondSpearPrice = 12000;
+	private int IronSpearPrice = 12000;
     private int RevolverPrice = 0;  
 
 	public int cash;   // player cash
@@ -287,13 +287,13 @@ public class WeaponSelection : MonoBehaviour
 	public void unlockWeaponIrondSpear()
 	{
 		print("金额=========================" + cash);
-		if (cash < IrondSpearPrice)  // check does player have enough cash to unlock weapon
+		if (cash < IronSpearPrice)  // check does player have enough cash to unlock weapon
 		{
 			ShowOutOfCash(); 
 		}
-		else if (cash >= IrondSpearPrice)
+		else if (cash >= IronSpearPrice)
 		{
-			cash = cash - IrondSpearPrice;
+			cash = cash - IronSpearPrice;
 			PlayerPrefs.SetInt("playerCash", cash);
 			IronSpearLocked = 1;
 			PlayerPrefs.SetInt("IronSpearLocked", IronSpearLocked);
