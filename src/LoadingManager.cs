@@ -9,7 +9,6 @@ public class LoadingManager : MonoBehaviour {
     public string LevelName;
     public Slider loadingSlider;
     AsyncOperation asyncOper;
-    float num;
 	// Use this for initialization
 	void Start () {
        startLoading();

@@ -54,9 +54,7 @@ public class SelectionManager : MonoBehaviour {
     }
     public void moveRight() {
         if (index >= 3) {
-            // Setting -1 and then adding 1 gives 0.
-            index = -1;
-            index++;
+            index = 0;
         } else {
             index++;
         }

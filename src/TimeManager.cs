@@ -14,7 +14,6 @@ public class TimeManager : MonoBehaviour {
     public GameManager mGameManager;
 
     public Text timeText;
-    string str;
 
     void Awake() {
         // Each level's time limit comes from levelTimes; it must hold an entry for every level
@@ -72,8 +71,7 @@ public class TimeManager : MonoBehaviour {
     string timeFormater(float time) {
         TimeSpan timeValue = TimeSpan.FromSeconds(time);
         // Example: 125.7 seconds is shown as 00:02:05.
-        str = string.Format("{0:D2}:{1:D2}:{2:D2}", timeValue.Hours, timeValue.Minutes, timeValue.Seconds);
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}", timeValue.Hours, timeValue.Minutes, timeValue.Seconds);
     }
 
 }

@@ -91,8 +91,7 @@ public class WeaponManager : MonoBehaviour
         if(index >= 6)
         {
             // Wraps from the last weapon back to index 0.
-            index = (-1);
-            index++;
+            index = 0;
         }
         else
         {
