@@ -8,12 +8,12 @@ namespace UltimateSurvival
         public static List<Transform> GetTransformsByTag(string tag)
         {
             // Finds only active objects, and Unity throws if the tag is not defined.
-            GameObject[] temp = GameObject.FindGameObjectsWithTag(tag);
+            GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag(tag);
 
             List<Transform> transforms = new List<Transform>();
-            for (int i = 0; i < temp.Length; i++)
+            for (int i = 0; i < taggedObjects.Length; i++)
             {
-                transforms.Add(temp[i].transform);
+                transforms.Add(taggedObjects[i].transform);
             }
 
             return transforms;
@@ -27,12 +27,12 @@ namespace UltimateSurvival
             bool hasSuccessfulFind = false;
             const int minPosCount = 0;
 
-            var temp = GameObject.FindGameObjectsWithTag(tag);
+            var taggedObjects = GameObject.FindGameObjectsWithTag(tag);
 
             posS = new List<Vector3>();
-            for (int i = 0; i < temp.Length; i++)
+            for (int i = 0; i < taggedObjects.Length; i++)
             {
-                posS.Add(temp[i].transform.position);
+                posS.Add(taggedObjects[i].transform.position);
             }
 
             if(posS.Count > minPosCount)
